@@ -57,10 +57,8 @@ public partial class Manager_News_addNews : System.Web.UI.Page
        int n=NewsInfoService.AddNewsInfo(news);
        if (n > 0)
        {
-           Response.Write("<script Language=JavaScript>alert('添加成功！');</script>");
-           // The redirect ends the response, so the alert above is not shown, and a new empty form
-           // is loaded.
-           Response.Redirect("addNews.aspx");
+           // The script shows the alert, then loads a new empty form.
+           Response.Write("<script Language=JavaScript>alert('添加成功！');location='addNews.aspx';</script>");
        }
     }
 }

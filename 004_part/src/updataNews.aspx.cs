@@ -97,9 +97,8 @@ public partial class Manager_News_updataNews : System.Web.UI.Page
         int n = NewsInfoService.UpdateNewsInfo(news);
         if (n > 0)
         {
-            Response.Write("<script Language=JavaScript>alert('修改成功成功！');</script>");
-            // Redirect ends the response, so the alert written above never reaches the browser.
-            Response.Redirect("Default.aspx");
+            // The script shows the alert, then returns to the list.
+            Response.Write("<script Language=JavaScript>alert('修改成功成功！');location='Default.aspx';</script>");
         }
     }
 }

@@ -1,0 +1,11 @@
+/// <summary>
+/// Manager_News_addNews 的控件声明
+/// </summary>
+public partial class Manager_News_addNews
+{
+    protected global::System.Web.UI.WebControls.DropDownList ddlNewsType;
+    protected global::System.Web.UI.WebControls.TextBox txtNewsTitle;
+    protected global::System.Web.UI.WebControls.TextBox txtNewsKeys;
+    protected global::System.Web.UI.WebControls.TextBox txtNewsContent;
+    protected global::System.Web.UI.WebControls.TextBox txtNewsImg;
+}
