@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -99,7 +100,7 @@ namespace VelriMex.Tests
             string title = Unique("msg");
             string Post(string messageTitle, bool withContent = true)
             {
-                var fields = new System.Collections.Generic.Dictionary<string, string>
+                var fields = new Dictionary<string, string>
                 {
                     ["messageTitle"] = messageTitle, ["messageQQ"] = "12345", ["messageUserName"] = "visitor"
                 };
