@@ -36,11 +36,16 @@ namespace VelriMex.Tests
         /// <summary>
         /// Loads a Web Forms page and posts it back with its hidden fields and the given fields.
         /// </summary>
-        public string Submit(string path, params string[] nameValues)
+        public HttpResponseMessage SubmitResponse(string path, params string[] nameValues)
         {
             var fields = Hidden(Text(path));
             for (int i = 0; i < nameValues.Length; i += 2) fields[nameValues[i]] = nameValues[i + 1];
-            return Post(path, fields).Content.ReadAsStringAsync().Result;
+            return Post(path, fields);
+        }
+
+        public string Submit(string path, params string[] nameValues)
+        {
+            return SubmitResponse(path, nameValues).Content.ReadAsStringAsync().Result;
         }
 
         public static Dictionary<string, string> Hidden(string page)

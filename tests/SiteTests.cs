@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using VelriMex.DAL;
 using VelriMex.DBUtility;
@@ -133,22 +134,16 @@ namespace VelriMex.Tests
         [Fact]
         public void LoginChecksCodeThenUserAndPassword()
         {
-            string Login(Browser browser, string password, string typed)
+            HttpResponseMessage Login(Browser browser, string password, string typed)
             {
-                return browser.Submit("system/login.aspx", "txtUserName", "admin", "txtUserInfoPwd", password, "txtYanZhengMa", typed, "Button2", "登录");
+                return browser.SubmitResponse("system/login.aspx", "txtUserName", "admin", "txtUserInfoPwd", password, "txtYanZhengMa", typed, "Button2", "登录");
             }
             var visitor = new Browser();
             visitor.Get("system/ValidateCode.aspx");
             string code = visitor.Text("SessionCode.aspx").Trim();
-            Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code + "1"));
-            Assert.Contains("alert('此用户不存在", Login(visitor, "wrong", code));
-            var fields = Browser.Hidden(visitor.Text("system/login.aspx"));
-            fields["txtUserName"] = "admin";
-            fields["txtUserInfoPwd"] = "velrimex";
-            fields["txtYanZhengMa"] = code;
-            fields["Button2"] = "登录";
-            var response = visitor.Post("system/login.aspx", fields);
-            Assert.Equal("/system/frame/main.aspx", Browser.Location(response));
+            Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code + "1").Content.ReadAsStringAsync().Result);
+            Assert.Contains("alert('此用户不存在", Login(visitor, "wrong", code).Content.ReadAsStringAsync().Result);
+            Assert.Equal("/system/frame/main.aspx", Browser.Location(Login(visitor, "velrimex", code)));
             Assert.Contains("welcome.aspx", visitor.Text("system/frame/main.aspx"));
         }
 
