@@ -92,6 +92,7 @@ namespace VelriMex.Tests
             Assert.Contains("<pageIndex id=\"pageIndex\">1</pageIndex>", page);
             Assert.Contains("<pageCount id=\"pageCount\">" + (count + 20) / 21 + "</pageCount>", page);
             Assert.Equal(Math.Min(21, count), Count(page, "<item id="));
+            Assert.Contains("<pageIndex id=\"pageIndex\">1</pageIndex>", new Browser().Text("flexTest.aspx"));
         }
 
         [Fact]
@@ -139,11 +140,18 @@ namespace VelriMex.Tests
                 return browser.SubmitResponse("system/login.aspx", "txtUserName", "admin", "txtUserInfoPwd", password, "txtYanZhengMa", typed, "Button2", "登录");
             }
             var visitor = new Browser();
-            visitor.Get("system/ValidateCode.aspx");
-            string code = visitor.Text("SessionCode.aspx").Trim();
+            string Code()
+            {
+                visitor.Get("system/ValidateCode.aspx");
+                return visitor.Text("SessionCode.aspx").Trim();
+            }
+            string code = Code();
             Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code + "1").Content.ReadAsStringAsync().Result);
+            Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code).Content.ReadAsStringAsync().Result);
+            code = Code();
             Assert.Contains("alert('此用户不存在", Login(visitor, "wrong", code).Content.ReadAsStringAsync().Result);
-            Assert.Equal("/system/frame/main.aspx", Browser.Location(Login(visitor, "velrimex", code)));
+            Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code).Content.ReadAsStringAsync().Result);
+            Assert.Equal("/system/frame/main.aspx", Browser.Location(Login(visitor, "velrimex", Code())));
             Assert.Contains("welcome.aspx", visitor.Text("system/frame/main.aspx"));
         }
 

@@ -37,8 +37,11 @@ public class system_login : Page
         {
             //验证码错误!
             liScript.Text = "<script>alert('您的验证码有误~');</script>";
+            Session.Remove("code");
             return; 
         }
+        // 验证码只能用一次
+        Session.Remove("code");
 
         if (userInfo == null || userInfo.UserInfoPwd != pwd)
         { //登录失败!

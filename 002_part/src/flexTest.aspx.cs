@@ -41,7 +41,7 @@ public partial class flexTest : System.Web.UI.Page
 
     }
     /// <summary>
-    /// Nothing here is caught, so a bad query string fails the request.
+    /// A non-numeric id fails the request; a missing or non-numeric pageIndex shows page 1.
     /// </summary>
     private void BindData()
     {
@@ -51,8 +51,7 @@ public partial class flexTest : System.Web.UI.Page
         int pageSize = 21;
         int nowPage = 1;
         int id = System.Convert.ToInt32(Request.QueryString["id"]);
-        // pageIndex must be present and numeric. Without it int.Parse throws.
-        nowPage = int.Parse(Request.QueryString["pageIndex"]);
+        if (!int.TryParse(Request.QueryString["pageIndex"], out nowPage)) nowPage = 1;
         // Items are paged across all types, 21 per page.
         List<NewsInfo> ListModel = NewsInfoService.FindAllNewsInfo(pageSize, nowPage);
 

@@ -29,10 +29,10 @@ public partial class Manager_News_Default : System.Web.UI.Page
             {
                 BindData();
             }
-            catch (Exception)
+            catch (Exception) when (Request.QueryString["pageNo"] != null)
             {
-                // Any binding failure, such as a non-numeric pageNo, reloads the page without a
-                // page number, which shows page 1.
+                // A binding failure with a page number, such as a non-numeric pageNo, reloads the page
+                // without one, which shows page 1; without a page number the error is shown.
                 Response.Redirect("Default.aspx");
             }
             

@@ -64,7 +64,16 @@ namespace VelriMex.DBUtility
             SqlDataReader sdr = null;
             // CloseConnection ties the connection's life to the reader; the caller must dispose
             // the reader or the connection stays open.
-            sdr = com.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                sdr = com.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                // No reader exists then to close the connection.
+                con.Close();
+                throw;
+            }
             return sdr;
         }
 
