@@ -66,10 +66,18 @@ namespace VelriMex.Tests
         public static Browser Admin()
         {
             var browser = new Browser();
-            browser.Get("system/ValidateCode.aspx");
             browser.Submit("system/login.aspx", "txtUserName", "admin", "txtUserInfoPwd", "velrimex",
-                "txtYanZhengMa", browser.Text("SessionCode.aspx").Trim(), "Button2", "登录");
+                "txtYanZhengMa", browser.CaptchaCode(), "Button2", "登录");
             return browser;
+        }
+
+        /// <summary>
+        /// Loads the captcha image, which puts a new code into the session, and reads that code.
+        /// </summary>
+        public string CaptchaCode()
+        {
+            Get("system/ValidateCode.aspx");
+            return Text("SessionCode.aspx").Trim();
         }
 
         public int AddCategory(string name)

@@ -140,18 +140,13 @@ namespace VelriMex.Tests
                 return browser.SubmitResponse("system/login.aspx", "txtUserName", "admin", "txtUserInfoPwd", password, "txtYanZhengMa", typed, "Button2", "登录");
             }
             var visitor = new Browser();
-            string Code()
-            {
-                visitor.Get("system/ValidateCode.aspx");
-                return visitor.Text("SessionCode.aspx").Trim();
-            }
-            string code = Code();
+            string code = visitor.CaptchaCode();
             Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code + "1").Content.ReadAsStringAsync().Result);
             Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code).Content.ReadAsStringAsync().Result);
-            code = Code();
+            code = visitor.CaptchaCode();
             Assert.Contains("alert('此用户不存在", Login(visitor, "wrong", code).Content.ReadAsStringAsync().Result);
             Assert.Contains("alert('您的验证码有误~')", Login(visitor, "velrimex", code).Content.ReadAsStringAsync().Result);
-            Assert.Equal("/system/frame/main.aspx", Browser.Location(Login(visitor, "velrimex", Code())));
+            Assert.Equal("/system/frame/main.aspx", Browser.Location(Login(visitor, "velrimex", visitor.CaptchaCode())));
             Assert.Contains("welcome.aspx", visitor.Text("system/frame/main.aspx"));
         }
 
