@@ -36,8 +36,8 @@ namespace VelriMex.DAL
                 newsInfo.NewsInfoImg = reader["NewsInfoImg"].ToString();
                 newsInfo.NewsInfoKey = reader["NewsInfoKey"].ToString();
                 // Loads the category with a separate query while this reader is still open, so the
-                // connection must allow that. A missing category leaves NewTypeId null.
-                newsInfo.NewTypeId = NewsTypeService.FindANewsType(Convert.ToInt32(reader["NewTypeId"].ToString()));
+                // connection must allow that. A missing category leaves NewsType null.
+                newsInfo.NewsType = NewsTypeService.FindANewsType(Convert.ToInt32(reader["NewTypeId"].ToString()));
                 list.Add(newsInfo);
             }
             reader.Close();
@@ -68,7 +68,7 @@ namespace VelriMex.DAL
                 newsInfo.NewsInfoImg = reader["NewsInfoImg"].ToString();
                 newsInfo.NewsInfoKey = reader["NewsInfoKey"].ToString();
                 // A nested query for each row, as in the per-category overload.
-                newsInfo.NewTypeId = NewsTypeService.FindANewsType(Convert.ToInt32(reader["NewTypeId"].ToString()));
+                newsInfo.NewsType = NewsTypeService.FindANewsType(Convert.ToInt32(reader["NewTypeId"].ToString()));
                 list.Add(newsInfo);
             }
             reader.Close();
@@ -96,7 +96,7 @@ namespace VelriMex.DAL
                 newsInfo.NewsInfoKey = reader["NewsInfoKey"].ToString();
                 // Converts through ToString, so a null NewTypeId throws a FormatException.
                 int newTypeId=Convert.ToInt32(reader["NewTypeId"].ToString());
-                newsInfo.NewTypeId = NewsTypeService.FindANewsType(newTypeId);
+                newsInfo.NewsType = NewsTypeService.FindANewsType(newTypeId);
                 
             }
             reader.Close();
@@ -150,7 +150,7 @@ namespace VelriMex.DAL
             // here.
             string sql = "insert Into NewsInfo values('{0}','{1}','{2}','{3}','{4}',{5})";
             sql = string.Format(sql, SqlText.Quote(newsInfo.NewsInfoTitle),
-            SqlText.Quote(newsInfo.NewsInfoContent),SqlText.Quote(newsInfo.NewsInfoData),SqlText.Quote(newsInfo.NewsInfoKey),SqlText.Quote(newsInfo.NewsInfoImg),newsInfo.NewTypeId.NewsTypeId);
+            SqlText.Quote(newsInfo.NewsInfoContent),SqlText.Quote(newsInfo.NewsInfoData),SqlText.Quote(newsInfo.NewsInfoKey),SqlText.Quote(newsInfo.NewsInfoImg),newsInfo.NewsType.NewsTypeId);
             return SQLHelper.ExecuteNoneQuery(sql); 
         }
         /// <summary>
@@ -163,7 +163,7 @@ namespace VelriMex.DAL
             string sql = "update NewsInfo set NewsInfoTitle='{0}',NewsInfoContent='{1}'," +
                 "NewsInfoData='{2}',NewsInfoKey='{3}',NewsInfoImg='{4}',NewTypeId={5} where NewsInfoId={6}";
             sql = string.Format(sql, SqlText.Quote(newsInfo.NewsInfoTitle), SqlText.Quote(newsInfo.NewsInfoContent),
-                SqlText.Quote(newsInfo.NewsInfoData), SqlText.Quote(newsInfo.NewsInfoKey), SqlText.Quote(newsInfo.NewsInfoImg), newsInfo.NewTypeId.NewsTypeId, newsInfo.NewsInfoId);
+                SqlText.Quote(newsInfo.NewsInfoData), SqlText.Quote(newsInfo.NewsInfoKey), SqlText.Quote(newsInfo.NewsInfoImg), newsInfo.NewsType.NewsTypeId, newsInfo.NewsInfoId);
             return SQLHelper.ExecuteNoneQuery(sql);
         }
         /// <summary>

@@ -50,16 +50,15 @@ namespace VelriMex.Model
             set { newsInfoImg = value; }
         }
 
-        private NewsType newTypeId;
+        private NewsType newsType;
 
         /// <summary>
-        /// Holds the whole category object rather than an integer despite the name; it starts null
-        /// until assigned.
+        /// The article's category (column NewTypeId); it starts null until assigned.
         /// </summary>
-        public NewsType NewTypeId
+        public NewsType NewsType
         {
-            get { return newTypeId; }
-            set { newTypeId = value; }
+            get { return newsType; }
+            set { newsType = value; }
         }
     }
 }

@@ -191,7 +191,7 @@ namespace VelriMex.Tests
             Assert.Equal(title, news.NewsInfoTitle);
             Assert.Equal(title + " keys", news.NewsInfoKey);
             Assert.Equal("img.png", news.NewsInfoImg);
-            Assert.Equal(type, news.NewTypeId.NewsTypeId);
+            Assert.Equal(type, news.NewsType.NewsTypeId);
             Assert.True(Math.Abs((DateTime.Now - DateTime.Parse(news.NewsInfoData)).TotalMinutes) < 5);
         }
 
@@ -209,7 +209,7 @@ namespace VelriMex.Tests
             Assert.Contains("alert('修改成功成功！');location='Default.aspx';", response);
             NewsInfo news = NewsInfoService.FindANewsInfo(id);
             Assert.Equal(title, news.NewsInfoTitle);
-            Assert.Equal(other, news.NewTypeId.NewsTypeId);
+            Assert.Equal(other, news.NewsType.NewsTypeId);
             Assert.Equal(before + " keys", news.NewsInfoKey);
         }
 

@@ -80,8 +80,8 @@ public partial class Article : System.Web.UI.Page
 
 
                 // Links back to the category page for this article's type.
-                leixing.HRef = "List.aspx?id=" + newsinfo.NewTypeId.NewsTypeId;
-                leixing.InnerHtml = newsinfo.NewTypeId.NewsTypeName;
+                leixing.HRef = "List.aspx?id=" + newsinfo.NewsType.NewsTypeId;
+                leixing.InnerHtml = newsinfo.NewsType.NewsTypeName;
 
                 {
                     titleName.Text = newsinfo.NewsInfoTitle;

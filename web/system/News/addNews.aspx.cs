@@ -48,7 +48,7 @@ public partial class Manager_News_addNews : System.Web.UI.Page
         news.NewsInfoTitle=newsTitle;
         NewsType type=new NewsType();
         type.NewsTypeId=newsType;
-        news.NewTypeId=type;
+        news.NewsType=type;
         news.NewsInfoKey = newsKey;
         news.NewsInfoContent = newsContent;
         news.NewsInfoImg = newsImg;

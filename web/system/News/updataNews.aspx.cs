@@ -55,7 +55,7 @@ public partial class Manager_News_updataNews : System.Web.UI.Page
                      txtNewsTitle.Text = mode.NewsInfoTitle;
                  
                      //找到更新前的类型
-                     ddlNewsType.SelectedValue = mode.NewTypeId.NewsTypeId.ToString();
+                     ddlNewsType.SelectedValue = mode.NewsType.NewsTypeId.ToString();
 
                      txtNewsKeys.Text = mode.NewsInfoKey;
                      txtNewsContent.Text = mode.NewsInfoContent;
@@ -88,7 +88,7 @@ public partial class Manager_News_updataNews : System.Web.UI.Page
         news.NewsInfoTitle = newsTitle;
         NewsType type=new NewsType();
         type.NewsTypeId=newsTypeId;
-        news.NewTypeId = type;
+        news.NewsType = type;
         news.NewsInfoKey = newsKey;
         news.NewsInfoContent = newsContent;
         news.NewsInfoImg = newsImg;
