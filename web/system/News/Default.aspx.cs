@@ -48,12 +48,12 @@ public partial class Manager_News_Default : System.Web.UI.Page
 
          int pageNo = 1;// 页号
 
-         string id = Request.QueryString["pageNo"];
+         string strPageNo = Request.QueryString["pageNo"];
 
-         if (id != null)
+         if (strPageNo != null)
          {
              // No range check: zero, negative or past-the-end page numbers are passed as they are.
-             pageNo = int.Parse(id);
+             pageNo = int.Parse(strPageNo);
          }
          
         List<NewsInfo> newsList = NewsInfoService.FindAllNewsInfo(pageSize, pageNo);

@@ -49,17 +49,17 @@ public partial class Manager_News_updataNews : System.Web.UI.Page
                      ddlNewsType.DataBind();
 
                      //根据Id查询 文章
-                     NewsInfo mode = NewsInfoService.FindANewsInfo(iid);
+                     NewsInfo newsInfo = NewsInfoService.FindANewsInfo(iid);
                      // FindANewsInfo's result is used without a null check, so an id with no
                      // article fails here.
-                     txtNewsTitle.Text = mode.NewsInfoTitle;
+                     txtNewsTitle.Text = newsInfo.NewsInfoTitle;
                  
                      //找到更新前的类型
-                     ddlNewsType.SelectedValue = mode.NewsType.NewsTypeId.ToString();
+                     ddlNewsType.SelectedValue = newsInfo.NewsType.NewsTypeId.ToString();
 
-                     txtNewsKeys.Text = mode.NewsInfoKey;
-                     txtNewsContent.Text = mode.NewsInfoContent;
-                     txtNewsImg.Text = mode.NewsInfoImg;
+                     txtNewsKeys.Text = newsInfo.NewsInfoKey;
+                     txtNewsContent.Text = newsInfo.NewsInfoContent;
+                     txtNewsImg.Text = newsInfo.NewsInfoImg;
                  }
             }
             else

@@ -23,10 +23,10 @@ public partial class system_frame_top : System.Web.UI.Page
             //获取服务器主机名
             string hostName = System.Net.Dns.GetHostName();
             //服务器IP，通过DNS来获取 
-            System.Net.IPHostEntry sd = System.Net.Dns.GetHostEntry(hostName);
+            System.Net.IPHostEntry hostEntry = System.Net.Dns.GetHostEntry(hostName);
             string strIP = "";
             //获得服务器所有的IP       
-            IPAddress[] ipList = sd.AddressList;
+            IPAddress[] ipList = hostEntry.AddressList;
             foreach (IPAddress ip in ipList)
             {
                 // Addresses are appended back to back, in AddressList order.
