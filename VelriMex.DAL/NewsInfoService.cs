@@ -128,9 +128,6 @@ namespace VelriMex.DAL
         public static int FindAllNewsCounts() {
             int result = 0;
             string sql = "select count(*) from NewsInfo";
-            // Format with no arguments returns the text as it is, as long as it contains no
-            // braces.
-            sql = string.Format(sql);
             SqlDataReader reader = SQLHelper.ExecuteReader(sql);
             if (reader.Read())
             {

@@ -11,7 +11,7 @@ namespace VelriMex.DBUtility
         /// Read once when the class is first used; a missing "conString" app setting throws there
         /// and makes the whole class unusable.
         /// </summary>
-        private static string conString = ConfigurationManager.AppSettings["conString"].ToString().Trim();
+        private static string conString = ConfigurationManager.AppSettings["conString"].Trim();
 
         private static SQLHelper instance;
         private static SQLHelper GetSqlHelper()

@@ -91,8 +91,7 @@ public partial class Article : System.Web.UI.Page
                 }
 
                 // The side list is page 1 with 30 items and no type filter.
-                List<NewsInfo> ListModel = NewsInfoService.FindAllNewsInfo(30, 1);
-                rpt1.DataSource = ListModel;
+                rpt1.DataSource = NewsInfoService.FindAllNewsInfo(30, 1);
                 rpt1.DataBind();
             }
         }

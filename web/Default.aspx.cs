@@ -68,90 +68,72 @@ public partial class _Default : System.Web.UI.Page
         #region 绑定新闻中心的代码段
 
         // Page 1 of 7 with no type filter.
-        List<NewsInfo> ListModel1 = NewsInfoService.FindAllNewsInfo(7, 1);
-        rpt1.DataSource = ListModel1;
+        rpt1.DataSource = NewsInfoService.FindAllNewsInfo(7, 1);
         rpt1.DataBind();
         #endregion
         #region 绑定头条新闻的代码段
         // Page 2 at size 6 covers items 7–12. The news list above covers items 1–7, so item 7 can
         // appear in both.
-        List<NewsInfo> ListModelTop = NewsInfoService.FindAllNewsInfo(6, 2);
-        rptTop.DataSource = ListModelTop;
+        rptTop.DataSource = NewsInfoService.FindAllNewsInfo(6, 2);
         rptTop.DataBind();
         #endregion
         #region 绑定毕业咨询的代码段
-        List<NewsInfo> ListModelBiYeZiXun = NewsInfoService.FindAllNewsInfo(6, 1, 28);
-        rptBiYeZiXun.DataSource = ListModelBiYeZiXun;
+        rptBiYeZiXun.DataSource = NewsInfoService.FindAllNewsInfo(6, 1, 28);
         rptBiYeZiXun.DataBind();
 
-        List<NewsInfo> ListModelBiYeZiXun2 = NewsInfoService.FindAllNewsInfo(6, 2, 28);
-        rptBiYeZiXun2.DataSource = ListModelBiYeZiXun2;
+        rptBiYeZiXun2.DataSource = NewsInfoService.FindAllNewsInfo(6, 2, 28);
         rptBiYeZiXun2.DataBind();
         #endregion
         #region 绑定经济管理论文的代码段
-        List<NewsInfo> ListModel = NewsInfoService.FindAllNewsInfo(5, 1, 3);
-        rptJingJi1.DataSource = ListModel;
+        rptJingJi1.DataSource = NewsInfoService.FindAllNewsInfo(5, 1, 3);
         rptJingJi1.DataBind();
 
-        List<NewsInfo> ListModelz = NewsInfoService.FindAllNewsInfo(5, 1, 4);
-        rptr12.DataSource = ListModelz;
+        rptr12.DataSource = NewsInfoService.FindAllNewsInfo(5, 1, 4);
         rptr12.DataBind();
 
         // Sizes differ between the pages here: page 1 at size 4 covers items 1–4, while page 2 at
         // size 5 covers items 6–10.
-        List<NewsInfo> ListModel1l = NewsInfoService.FindAllNewsInfo(4, 1, 13);
-        rptl21.DataSource = ListModel1l;
+        rptl21.DataSource = NewsInfoService.FindAllNewsInfo(4, 1, 13);
         rptl21.DataBind();
 
-        List<NewsInfo> ListModel1l2 = NewsInfoService.FindAllNewsInfo(5, 2, 13);
-        rptl22.DataSource = ListModel1l2;
+        rptl22.DataSource = NewsInfoService.FindAllNewsInfo(5, 2, 13);
         rptl22.DataBind();
 
         // Same split for type 5: items 1–4, then 6–10.
-        List<NewsInfo> ListModel1c = NewsInfoService.FindAllNewsInfo(4, 1, 5);
-        rptc21.DataSource = ListModel1c;
+        rptc21.DataSource = NewsInfoService.FindAllNewsInfo(4, 1, 5);
         rptc21.DataBind();
 
-        List<NewsInfo> ListModel1c2 = NewsInfoService.FindAllNewsInfo(5, 2, 5);
-        rptc22.DataSource = ListModel1c2;
+        rptc22.DataSource = NewsInfoService.FindAllNewsInfo(5, 2, 5);
         rptc22.DataBind();
 
         // Type 2: page 1 at size 5 is items 1–5; page 2 at size 6 is items 7–12.
-        List<NewsInfo> ListModel1r = NewsInfoService.FindAllNewsInfo(5, 1, 2);
-        rptr21.DataSource = ListModel1r;
+        rptr21.DataSource = NewsInfoService.FindAllNewsInfo(5, 1, 2);
         rptr21.DataBind();
 
-        List<NewsInfo> ListModel1r2 = NewsInfoService.FindAllNewsInfo(6, 2, 2);
-        rptr22.DataSource = ListModel1r2;
+        rptr22.DataSource = NewsInfoService.FindAllNewsInfo(6, 2, 2);
         rptr22.DataBind();
         #endregion
 
         #region 绑定市场营销论文的代码段
         // Type 6: items 1–4 here; page 2 at size 9 is items 10–18.
-        List<NewsInfo> ListModel2 = NewsInfoService.FindAllNewsInfo(4, 1, 6);
-        rptl31.DataSource = ListModel2;
+        rptl31.DataSource = NewsInfoService.FindAllNewsInfo(4, 1, 6);
         rptl31.DataBind();
 
-        List<NewsInfo> ListModel2l2 = NewsInfoService.FindAllNewsInfo(9, 2, 6);
-        rptl32.DataSource = ListModel2l2;
+        rptl32.DataSource = NewsInfoService.FindAllNewsInfo(9, 2, 6);
         rptl32.DataBind();
 
         // Type 9 follows the same pattern as type 6: items 1–4, then 10–18.
-        List<NewsInfo> ListModel2c = NewsInfoService.FindAllNewsInfo(4, 1, 9);
-        rptc31.DataSource = ListModel2c;
+        rptc31.DataSource = NewsInfoService.FindAllNewsInfo(4, 1, 9);
         rptc31.DataBind();
 
-        List<NewsInfo> ListModel2c2 = NewsInfoService.FindAllNewsInfo(9, 2, 9);
-        rptc32.DataSource = ListModel2c2;
+        rptc32.DataSource = NewsInfoService.FindAllNewsInfo(9, 2, 9);
         rptc32.DataBind();
 
         // Type 15: items 1–5, then page 2 at size 9 is items 10–18.
-        List<NewsInfo> ListModel2r = NewsInfoService.FindAllNewsInfo(5, 1, 15);
-        rptr31.DataSource = ListModel2r;
+        rptr31.DataSource = NewsInfoService.FindAllNewsInfo(5, 1, 15);
         rptr31.DataBind();
 
-        List<NewsInfo> ListModel2r2 = NewsInfoService.FindAllNewsInfo(9, 2, 15);
-        rptr32.DataSource = ListModel2r2;
+        rptr32.DataSource = NewsInfoService.FindAllNewsInfo(9, 2, 15);
         rptr32.DataBind();
         #endregion
 

@@ -86,7 +86,7 @@ public partial class List : System.Web.UI.Page
                 {
                     pageIndex = int.Parse(temp);
                 }
-                List<NewsInfo> ListModel = NewsInfoService.FindAllNewsInfo(pageSize, pageIndex, id);
+                List<NewsInfo> newsList = NewsInfoService.FindAllNewsInfo(pageSize, pageIndex, id);
                 leixing.HRef = "List.aspx?id=" + id;
 
                 // If no type is found, the next line throws and Page_Load redirects.
@@ -125,12 +125,11 @@ public partial class List : System.Web.UI.Page
                 aendPage.HRef = "List.aspx?pageNo=" + allPage + "&&id=" + id;
 
 
-                rpt1.DataSource = ListModel;
+                rpt1.DataSource = newsList;
                 rpt1.DataBind();
 
                 // The side list is the first 30 items of all types.
-                List<NewsInfo> ListModel2 = NewsInfoService.FindAllNewsInfo(30, 1);
-                rptTopNews.DataSource = ListModel2;
+                rptTopNews.DataSource = NewsInfoService.FindAllNewsInfo(30, 1);
                 rptTopNews.DataBind();
             }
         }

@@ -53,7 +53,7 @@ public partial class flexTest : System.Web.UI.Page
         int id = System.Convert.ToInt32(Request.QueryString["id"]);
         if (!int.TryParse(Request.QueryString["pageIndex"], out nowPage)) nowPage = 1;
         // Items are paged across all types, 21 per page.
-        List<NewsInfo> ListModel = NewsInfoService.FindAllNewsInfo(pageSize, nowPage);
+        List<NewsInfo> newsList = NewsInfoService.FindAllNewsInfo(pageSize, nowPage);
 
         int allrecord = NewsInfoService.FindAllNewsCounts();
         // The count also spans all types: 43 records give 2 + 1 = 3 pages.
@@ -65,7 +65,7 @@ public partial class flexTest : System.Web.UI.Page
          
 
 
-        listAllNews.DataSource = ListModel;
+        listAllNews.DataSource = newsList;
         listAllNews.DataBind();
     }
 

@@ -37,7 +37,7 @@ public partial class Manager_News_addNews : System.Web.UI.Page
         string newsTitle = txtNewsTitle.Text;
         // The selected value is the category id; with no categories bound it is empty and
         // Convert.ToInt32 returns 0.
-        int newsType =Convert.ToInt32( ddlNewsType.SelectedValue.ToString());
+        int newsType =Convert.ToInt32( ddlNewsType.SelectedValue);
         string newsKey = txtNewsKeys.Text;
         string newsContent = txtNewsContent.Text;
         string newsImg = txtNewsImg.Text;

@@ -76,7 +76,7 @@ public partial class Manager_News_updataNews : System.Web.UI.Page
     {
         int newsInfoId = Convert.ToInt32(lblNewsId.Text);
         string newsTitle = txtNewsTitle.Text;
-        int newsTypeId = Convert.ToInt32(ddlNewsType.SelectedValue.ToString());
+        int newsTypeId = Convert.ToInt32(ddlNewsType.SelectedValue);
         string newsKey = txtNewsKeys.Text;
         string newsContent = txtNewsContent.Text;
         string newsImg = txtNewsImg.Text;
