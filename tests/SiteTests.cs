@@ -14,7 +14,8 @@ using Xunit;
 namespace VelriMex.Tests
 {
     /// <summary>
-    /// One test a job of JOBS.md, through the site that run.sh serves, then the rules they rest on.
+    /// One test for each page or library job of the site, through the site that run.sh serves, then
+    /// the rules they rest on.
     /// </summary>
     public class SiteTests
     {
